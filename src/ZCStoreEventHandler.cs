@@ -27,6 +27,10 @@ public class ZCStoreEventHandler : MonoBehaviour {
 		StoreEvents.OnSoomlaStoreInitialized += onSoomlaStoreInitialized;
 		StoreEvents.OnIabServiceStarted += onIabServiceStarted;
 		StoreEvents.OnIabServiceStopped += onIabServiceStopped;
+		StoreEvents.OnMarketPurchaseStarted += onMarketPurchaseStarted;
+		StoreEvents.OnMarketPurchase += onMarketPurchase;
+		StoreEvents.OnMarketPurchaseCancelled += onMarketPurchaseCancelled;
+		StoreEvents.OnMarketRefund += onMarketRefund;
 		//
 		if(!isInitialized){
 			// 初始化 配置资源 传入 StoreAssets
