@@ -24,6 +24,6 @@ public class ShopMoney : MonoBehaviour {
 
 	public void ShowStoneNumFly(int num)
 	{
-		FlyText.Text = num.ToString("+0;-0");
+		ShowCoinNumFly(num);
 	}
 }
