@@ -327,9 +327,9 @@ public class ZCStoreEventHandler : MonoBehaviour {
 		string payCode = GetPayCodeByGoodsId(goodsId);
 		using (AndroidJavaClass javaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		{
-			using (AndroidJavaObject activityClass = javaClass.GetStatic<AndroidJavaObject>("currentActivity"))
+			using (AndroidJavaObject activity = javaClass.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				activityClass.Call("Purchase", payCode);
+				activity.Call("Purchase", payCode);
 			}
 		}  
 	}
